@@ -5,7 +5,6 @@ using System.Linq;
 using LiveCUT.ConfigManager;
 using LiveCUT.VMixConnector;
 using LiveCUT.AudioAnalyzer;
-using LiveCUT.DebugLog;
 using Serilog;
 
 namespace LiveCUT
@@ -439,7 +438,7 @@ namespace LiveCUT
                 // For example, peaks of -42 and -38 average -40, and with a 10 dB offset the
                 // threshold becomes -30.
                 double calculatedThresholdMic1 = avgPenetrationMic1 + offset;
-                calculatedThresholdMic1 = Math.Clamp(calculatedThresholdMic1, -60.0, 0.0);
+                calculatedThresholdMic1 = Math.Max(-60.0, Math.Min(0.0, calculatedThresholdMic1));
 
                 // The "is var" pattern always matches, so the null check that follows is what
                 // skips a config with no microphone named with this prefix.
@@ -462,7 +461,7 @@ namespace LiveCUT
             {
                 double avgPenetrationMic2 = _mic2ObservedPenetrationPeaks.Average();
                 double calculatedThresholdMic2 = avgPenetrationMic2 + offset;
-                calculatedThresholdMic2 = Math.Clamp(calculatedThresholdMic2, -60.0, 0.0);
+                calculatedThresholdMic2 = Math.Max(-60.0, Math.Min(0.0, calculatedThresholdMic2));
 
                 if (Config?.Microphones.FirstOrDefault(m => m.Name.StartsWith("Mic2")) is var mic2Config && mic2Config != null)
                 {

@@ -529,5 +529,139 @@ namespace LiveCUT
             }
             base.Dispose(disposing);
         }
+
+        /// <summary>
+        /// Тёмная отрисовка меню в цветах ApplyDarkThemeToControls.
+        /// </summary>
+        private class DarkMenuRenderer : ToolStripProfessionalRenderer
+        {
+            public DarkMenuRenderer() : base(new DarkMenuColors()) { }
+
+            protected override void OnRenderItemText(ToolStripItemTextRenderEventArgs e)
+            {
+                e.TextColor = Color.FromArgb(241, 241, 241);
+                base.OnRenderItemText(e);
+            }
+
+            private class DarkMenuColors : ProfessionalColorTable
+            {
+                public override Color MenuStripGradientBegin => Color.FromArgb(45, 45, 48);
+                public override Color MenuStripGradientEnd => Color.FromArgb(45, 45, 48);
+                public override Color ToolStripDropDownBackground => Color.FromArgb(45, 45, 48);
+                public override Color ImageMarginGradientBegin => Color.FromArgb(45, 45, 48);
+                public override Color ImageMarginGradientMiddle => Color.FromArgb(45, 45, 48);
+                public override Color ImageMarginGradientEnd => Color.FromArgb(45, 45, 48);
+                public override Color MenuItemSelected => Color.FromArgb(60, 60, 63);
+                public override Color MenuItemSelectedGradientBegin => Color.FromArgb(60, 60, 63);
+                public override Color MenuItemSelectedGradientEnd => Color.FromArgb(60, 60, 63);
+                public override Color MenuItemPressedGradientBegin => Color.FromArgb(60, 60, 63);
+                public override Color MenuItemPressedGradientEnd => Color.FromArgb(60, 60, 63);
+                public override Color MenuItemBorder => Color.FromArgb(85, 85, 88);
+                public override Color MenuBorder => Color.FromArgb(85, 85, 88);
+            }
+        }
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.StatusStrip statusStrip;
+        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelConnection;
+        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelVmixVersion;
+        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelCpuUsage;
+        private System.Windows.Forms.GroupBox groupBoxInputAssignments;
+        private System.Windows.Forms.ComboBox comboBoxMic2;
+        private System.Windows.Forms.Label labelMic2;
+        private System.Windows.Forms.ComboBox comboBoxMic1;
+        private System.Windows.Forms.Label labelMic1;
+        private System.Windows.Forms.ComboBox comboBoxCam3;
+        private System.Windows.Forms.Label labelCam3;
+        private System.Windows.Forms.ComboBox comboBoxCam2;
+        private System.Windows.Forms.Label labelCam2;
+        private System.Windows.Forms.ComboBox comboBoxCam1;
+        private System.Windows.Forms.Label labelCam1;
+        private System.Windows.Forms.Label labelCam4;
+        private System.Windows.Forms.ComboBox comboBoxCam4;
+        private System.Windows.Forms.Label labelCam5;
+        private System.Windows.Forms.ComboBox comboBoxCam5;
+        private System.Windows.Forms.Label labelCam6;
+        private System.Windows.Forms.ComboBox comboBoxCam6;
+        private System.Windows.Forms.GroupBox groupBoxTimers;
+        private System.Windows.Forms.TextBox textBoxWideMaxTimeDisplay;
+        private System.Windows.Forms.Label labelWideMaxTimeDisplay;
+        private System.Windows.Forms.TextBox textBoxCloseupMaxTimeDisplay;
+        private System.Windows.Forms.Label labelCloseupMaxTimeDisplay;
+        private System.Windows.Forms.GroupBox groupBoxOperatingMode;
+        private System.Windows.Forms.Button buttonToggleAutoDirector;
+        private System.Windows.Forms.GroupBox groupBoxMicVisualization;
+        private LiveCUT.UI.VUMeter vuMeterMic2;
+        private LiveCUT.UI.VUMeter vuMeterMic1;
+        private System.Windows.Forms.Label labelMic2ThresholdValue;
+        private System.Windows.Forms.Label labelMic1ThresholdValue;
+        private System.Windows.Forms.TrackBar trackBarMic2Threshold;
+        private System.Windows.Forms.TrackBar trackBarMic1Threshold;
+        private System.Windows.Forms.Label labelMic2Level;
+        private System.Windows.Forms.Label labelMic1Level;
+        private System.Windows.Forms.Label labelMic2Status;
+        private System.Windows.Forms.Label labelMic1Status;
+        private System.Windows.Forms.Label labelMic2Viz;
+        private System.Windows.Forms.Label labelMic1Viz;
+        private System.Windows.Forms.Button btnAutoThreshold;
+        private System.Windows.Forms.GroupBox groupBoxParameters;
+        private System.Windows.Forms.Label labelReleaseTimeValue;
+        private System.Windows.Forms.Label labelPreReleaseTimeValue;
+        private System.Windows.Forms.Label labelAttackTimeValue;
+        private System.Windows.Forms.Label labelPreAttackTimeValue;
+        private System.Windows.Forms.TrackBar trackBarReleaseTime;
+        private System.Windows.Forms.TrackBar trackBarPreReleaseTime;
+        private System.Windows.Forms.TrackBar trackBarAttackTime;
+        private System.Windows.Forms.TrackBar trackBarPreAttackTime;
+        private System.Windows.Forms.Label labelReleaseTime;
+        private System.Windows.Forms.Label labelPreReleaseTime;
+        private System.Windows.Forms.Label labelAttackTime;
+        private System.Windows.Forms.Label labelPreAttackTime;
+        private System.Windows.Forms.Label labelMicStateParams;
+        private System.Windows.Forms.Label labelWideMaxTimeValue;
+        private System.Windows.Forms.Label labelCloseupMaxTimeValue;
+        private System.Windows.Forms.Label labelCloseupMinTimeValue;
+        private System.Windows.Forms.Label labelWideMinTimeValue;
+        private System.Windows.Forms.TrackBar trackBarWideMaxTime;
+        private System.Windows.Forms.TrackBar trackBarCloseupMaxTime;
+        private System.Windows.Forms.TrackBar trackBarCloseupMinTime;
+        private System.Windows.Forms.TrackBar trackBarWideMinTime;
+        private System.Windows.Forms.Label labelWideMaxTime;
+        private System.Windows.Forms.Label labelCloseupMaxTime;
+        private System.Windows.Forms.Label labelCloseupMinTime;
+        private System.Windows.Forms.Label labelWideMinTime;
+        private System.Windows.Forms.Label labelCameraSwitchParams;
+        private System.Windows.Forms.GroupBox groupBoxActiveCamera;
+        private System.Windows.Forms.Button buttonCam6;
+        private System.Windows.Forms.Button buttonCam5;
+        private System.Windows.Forms.Button buttonCam4;
+        private System.Windows.Forms.Button buttonCam3;
+        private System.Windows.Forms.Button buttonCam2;
+        private System.Windows.Forms.Button buttonCam1;
+        private System.Windows.Forms.Button buttonSaveSettings;
+        private System.Windows.Forms.GroupBox groupBoxActions;
+        private System.Windows.Forms.Button btnRefreshInputs;
+        private System.Windows.Forms.GroupBox groupBoxCameraPriorities;
+        private System.Windows.Forms.Label labelCam1PriorityName;
+        private System.Windows.Forms.Label labelCam1PriorityValue;
+        private System.Windows.Forms.TrackBar trackBarCam1v4Priority;
+        private System.Windows.Forms.Label labelCam4PriorityValue;
+        private System.Windows.Forms.Label labelCam4PriorityName;
+        private System.Windows.Forms.Label labelCam2PriorityName;
+        private System.Windows.Forms.Label labelCam2PriorityValue;
+        private System.Windows.Forms.TrackBar trackBarCam2v5Priority;
+        private System.Windows.Forms.Label labelCam5PriorityValue;
+        private System.Windows.Forms.Label labelCam5PriorityName;
+        private System.Windows.Forms.Label labelCam3PriorityName;
+        private System.Windows.Forms.Label labelCam3PriorityValue;
+        private System.Windows.Forms.TrackBar trackBarCam3v6Priority;
+        private System.Windows.Forms.Label labelCam6PriorityValue;
+        private System.Windows.Forms.Label labelCam6PriorityName;
+        private System.Windows.Forms.MenuStrip menuStrip;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemFile;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemSave;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemReload;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemTestVU;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemExit;
     }
 }

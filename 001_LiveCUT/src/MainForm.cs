@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Media;
 using LiveCUT.VMixConnector;
 using LiveCUT.ConfigManager;
-using LiveCUT.VideoDirector;
 using LiveCUT.AudioAnalyzer;
 using System.Linq;
 using System.Drawing;
@@ -16,6 +16,199 @@ namespace LiveCUT
 {
     public partial class MainForm : Form
     {
+        private readonly AppController _appController;
+        private readonly System.Windows.Forms.Timer _vmixUpdateTimer;
+        private readonly PerformanceCounter? _cpuCounter;
+        private const int CpuHistorySize = 10;
+        private readonly Queue<float> _cpuUsageHistory = new Queue<float>();
+        private int _cpuUpdateTickCounter;
+        private DateTime _lastTickTime = DateTime.MinValue;
+        private ConnectionStatus _previousVmixStatus = ConnectionStatus.Disconnected;
+        /// <summary>
+        /// Set while controls are filled in code, so their change events are not taken as user edits.
+        /// </summary>
+        private bool _isUpdatingUI;
+
+        public MainForm()
+        {
+            InitializeComponent();
+
+            _appController = new AppController();
+            _appController.UnsavedChangesStatusChanged += AppController_UnsavedChangesStatusChanged;
+            _appController.StateRefreshed += () => UpdateUIFromVMixState(0);
+            _appController.OnConfigurationUpdated += (sender, config) => ApplySliderValuesToUI();
+            _appController.Start();
+
+            try
+            {
+                _cpuCounter = new PerformanceCounter("Process", "% Processor Time", Process.GetCurrentProcess().ProcessName);
+            }
+            catch (Exception ex)
+            {
+                Log.Warning("Счетчик загрузки CPU недоступен: " + ex.Message, "MainForm");
+            }
+
+            ApplyDarkThemeToControls(this);
+            ApplySliderValuesToUI();
+            ApplyWindowSettings();
+            Load += MainForm_Load;
+
+            // 100 ms, the tick CameraDirector's timings assume.
+            _vmixUpdateTimer = new System.Windows.Forms.Timer { Interval = 100 };
+            _vmixUpdateTimer.Tick += VmixUpdateTimer_Tick;
+            _vmixUpdateTimer.Start();
+        }
+
+        private void AppController_UnsavedChangesStatusChanged(bool hasUnsavedChanges)
+        {
+            buttonSaveSettings.Text = hasUnsavedChanges ? "Сохранить настройки *" : "Сохранить настройки";
+        }
+
+        private void ComboBox_SelectedIndexChanged(object? sender, EventArgs e)
+        {
+            if (_isUpdatingUI || !(sender is ComboBox cb)) return;
+
+            UpdateAppControllerConfigFromUI();
+            SetUnsavedChanges(true);
+
+            // The second camera of a pair decides whether its priority slider is in use.
+            switch (GetConfigKeyForComboBox(cb))
+            {
+                case "Cam4": UpdatePrioritySliderState(0); break;
+                case "Cam5": UpdatePrioritySliderState(1); break;
+                case "Cam6": UpdatePrioritySliderState(2); break;
+            }
+        }
+
+        /// <summary>
+        /// Timing and threshold sliders: label, running configuration, unsaved flag; a threshold
+        /// also moves its VU meter's line.
+        /// </summary>
+        private void TrackBarParameter_Scroll(object? sender, EventArgs e)
+        {
+            if (_isUpdatingUI || !(sender is TrackBar tb)) return;
+
+            Label? label = null;
+            string unit = "";
+            GetTrackBarLabelAndUnit(tb, ref label, ref unit);
+            UpdateTrackBarLabel(tb, label, unit);
+
+            var config = _appController.Config;
+            switch (tb.Name)
+            {
+                case nameof(trackBarWideMinTime): config.WideMinTime = tb.Value; break;
+                case nameof(trackBarCloseupMinTime): config.CloseupMinTime = tb.Value; break;
+                case nameof(trackBarCloseupMaxTime): config.CloseupMaxTime = tb.Value; break;
+                case nameof(trackBarWideMaxTime): config.WideMaxTime = tb.Value; break;
+                case nameof(trackBarPreAttackTime): config.PreAttackTime = tb.Value; break;
+                case nameof(trackBarAttackTime): config.AttackTime = tb.Value; break;
+                case nameof(trackBarPreReleaseTime): config.PreReleaseTime = tb.Value; break;
+                case nameof(trackBarReleaseTime): config.ReleaseTime = tb.Value; break;
+                case nameof(trackBarMic1Threshold):
+                case nameof(trackBarMic2Threshold):
+                    bool isMic1 = tb == trackBarMic1Threshold;
+                    var mic = config.Microphones.FirstOrDefault(m => m.Name.StartsWith(isMic1 ? "Mic1" : "Mic2"));
+                    if (mic != null) mic.ThresholdDb = tb.Value;
+                    (isMic1 ? vuMeterMic1 : vuMeterMic2).ThresholdDb = tb.Value;
+                    break;
+            }
+            SetUnsavedChanges(true);
+        }
+
+        private void TrackBarCamPriority_Scroll(object sender, EventArgs e)
+        {
+            try 
+            {
+                if (_isUpdatingUI) return;
+                var tb = sender as TrackBar;
+                if (tb == trackBarCam1v4Priority)
+                {
+                    int val = tb.Value;
+                    labelCam1PriorityValue.Text = $"{val}%";
+                    labelCam4PriorityValue.Text = $"{100 - val}%";
+                    _appController.Config.Cam1v4PriorityPercent = val;
+                    SetUnsavedChanges(true);
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.Error($"Ошибка в TrackBarCamPriority_Scroll: {ex.Message}", "MainForm", ex);
+            }
+        }
+
+        /// <summary>
+        /// The idle look of the designer's buttonCam4..6.
+        /// </summary>
+        private void ResetCameraButtonColor(Button button)
+        {
+            button.FlatAppearance.BorderColor = Color.LightGray;
+            button.FlatAppearance.BorderSize = 1;
+            button.Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
+        }
+
+        /// <summary>
+        /// The active look of the designer's buttonCam1.
+        /// </summary>
+        private void SetActiveCameraButtonColor(Button button)
+        {
+            button.FlatAppearance.BorderColor = Color.FromArgb(46, 204, 113);
+            button.FlatAppearance.BorderSize = 2;
+            button.Font = new Font("Segoe UI Semibold", 9F, FontStyle.Bold, GraphicsUnit.Point, 204);
+        }
+
+        private void ButtonSaveSettings_Click(object sender, EventArgs e)
+        {
+            SaveSettings();
+        }
+
+        /// <summary>
+        /// The window's values and geometry go to config.ini.
+        /// </summary>
+        private void SaveSettings()
+        {
+            try
+            {
+                UpdateAppControllerConfigFromUI();
+                SaveWindowSettings();
+                _appController.SaveSettings();
+            }
+            catch (Exception ex)
+            {
+                Log.Error("Ошибка при сохранении настроек", "MainForm.SaveSettings", ex);
+                MessageBox.Show($"Не удалось сохранить настройки: {ex.Message}", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// With unsaved changes it asks first: Yes saves, No leaves without saving, Cancel stays.
+        /// Otherwise only the window geometry is new, and it is saved.
+        /// </summary>
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (_appController.HasUnsavedChanges)
+            {
+                var result = MessageBox.Show(
+                    "Есть несохраненные изменения. Сохранить их перед выходом?",
+                    "Несохраненные изменения",
+                    MessageBoxButtons.YesNoCancel,
+                    MessageBoxIcon.Question);
+                if (result == DialogResult.Cancel)
+                {
+                    e.Cancel = true;
+                    return;
+                }
+                if (result == DialogResult.Yes) SaveSettings();
+            }
+            else
+            {
+                SaveWindowSettings();
+                _appController.SaveSettings();
+            }
+
+            _vmixUpdateTimer.Stop();
+            _appController.Dispose();
+        }
+
         private async void VmixUpdateTimer_Tick(object? sender, EventArgs e)
         {
             DateTime currentTime = DateTime.Now;
@@ -291,53 +484,7 @@ namespace LiveCUT
             _isUpdatingUI = true;
             try
             {
-                // --- 1. Применение значений трекбаров ---
-                foreach (var trackBar in GetAllTrackBars())
-                {
-                    Label? label = null;
-                    string unit = "";
-                    // For a trackbar whose name is not listed, label comes back null and unit
-                    // empty.
-                    GetTrackBarLabelAndUnit(trackBar, ref label, ref unit); // Получаем привязанную метку и единицу измерения
-                    int configValue = GetConfigValueForTrackBar(trackBar); // Определяем значение из конфигурации
-
-                    ApplyValueToTrackBar(trackBar, configValue); // Устанавливаем значение ползунка
-                    UpdateTrackBarLabel(trackBar, label, unit); // Обновляем отображение значения
-                }
-
-                // --- 1.1. Применение порогов VU-метров ---
-                if (vuMeterMic1 != null)
-                {
-                    // Takes the first microphone whose name starts with "Mic1". When none matches,
-                    // -35 dB is used.
-                    double mic1Threshold = _appController.Config.Microphones
-                                           .FirstOrDefault(m => m.Name.StartsWith("Mic1"))?.ThresholdDb ?? -35.0;
-
-                    vuMeterMic1.ThresholdDb = mic1Threshold;
-                }
-
-                if (vuMeterMic2 != null)
-                {
-                    double mic2Threshold = _appController.Config.Microphones
-                                           .FirstOrDefault(m => m.Name.StartsWith("Mic2"))?.ThresholdDb ?? -35.0;
-
-                    vuMeterMic2.ThresholdDb = mic2Threshold;
-                }
-
-                // --- 2. Применение значений приоритетов камер --- 
-                trackBarCam1v4Priority.Value = _appController.Config.Cam1v4PriorityPercent;
-                labelCam1PriorityValue.Text = $"{_appController.Config.Cam1v4PriorityPercent}%";
-                // The second camera of a pair always shows the complement, e.g. 70 stored gives
-                // 70% and 30%.
-                labelCam4PriorityValue.Text = $"{100 - _appController.Config.Cam1v4PriorityPercent}%";
-
-                trackBarCam2v5Priority.Value = _appController.Config.Cam2v5PriorityPercent;
-                labelCam2PriorityValue.Text = $"{_appController.Config.Cam2v5PriorityPercent}%";
-                labelCam5PriorityValue.Text = $"{100 - _appController.Config.Cam2v5PriorityPercent}%";
-
-                trackBarCam3v6Priority.Value = _appController.Config.Cam3v6PriorityPercent;
-                labelCam3PriorityValue.Text = $"{_appController.Config.Cam3v6PriorityPercent}%";
-                labelCam6PriorityValue.Text = $"{100 - _appController.Config.Cam3v6PriorityPercent}%";
+                ApplySliderValuesToUI();
 
                 // --- 3. Обновление ComboBoxes входов (микрофоны и камеры) ---
                 ApplyInputAssignmentsToComboBoxes(); // Реализация функции ниже
@@ -356,6 +503,61 @@ namespace LiveCUT
                 UpdatePrioritySliderState(2); // Для пары 3v6
                 _isUpdatingUI = false;
             }
+        }
+
+        /// <summary>
+        /// Ползунки таймингов, порогов и приоритетов, их метки и пороги VU-метров из конфигурации.
+        /// Списки входов здесь не трогаются, поэтому окно показывает настройки и до подключения к vMix.
+        /// </summary>
+        private void ApplySliderValuesToUI()
+        {
+            // --- 1. Применение значений трекбаров ---
+            foreach (var trackBar in GetAllTrackBars())
+            {
+                Label? label = null;
+                string unit = "";
+                // For a trackbar whose name is not listed, label comes back null and unit
+                // empty.
+                GetTrackBarLabelAndUnit(trackBar, ref label, ref unit); // Получаем привязанную метку и единицу измерения
+                int configValue = GetConfigValueForTrackBar(trackBar); // Определяем значение из конфигурации
+
+                ApplyValueToTrackBar(trackBar, configValue); // Устанавливаем значение ползунка
+                UpdateTrackBarLabel(trackBar, label, unit); // Обновляем отображение значения
+            }
+
+            // --- 1.1. Применение порогов VU-метров ---
+            if (vuMeterMic1 != null)
+            {
+                // Takes the first microphone whose name starts with "Mic1". When none matches,
+                // -35 dB is used.
+                double mic1Threshold = _appController.Config.Microphones
+                                       .FirstOrDefault(m => m.Name.StartsWith("Mic1"))?.ThresholdDb ?? -35.0;
+
+                vuMeterMic1.ThresholdDb = mic1Threshold;
+            }
+
+            if (vuMeterMic2 != null)
+            {
+                double mic2Threshold = _appController.Config.Microphones
+                                       .FirstOrDefault(m => m.Name.StartsWith("Mic2"))?.ThresholdDb ?? -35.0;
+
+                vuMeterMic2.ThresholdDb = mic2Threshold;
+            }
+
+            // --- 2. Применение значений приоритетов камер --- 
+            trackBarCam1v4Priority.Value = _appController.Config.Cam1v4PriorityPercent;
+            labelCam1PriorityValue.Text = $"{_appController.Config.Cam1v4PriorityPercent}%";
+            // The second camera of a pair always shows the complement, e.g. 70 stored gives
+            // 70% and 30%.
+            labelCam4PriorityValue.Text = $"{100 - _appController.Config.Cam1v4PriorityPercent}%";
+
+            trackBarCam2v5Priority.Value = _appController.Config.Cam2v5PriorityPercent;
+            labelCam2PriorityValue.Text = $"{_appController.Config.Cam2v5PriorityPercent}%";
+            labelCam5PriorityValue.Text = $"{100 - _appController.Config.Cam2v5PriorityPercent}%";
+
+            trackBarCam3v6Priority.Value = _appController.Config.Cam3v6PriorityPercent;
+            labelCam3PriorityValue.Text = $"{_appController.Config.Cam3v6PriorityPercent}%";
+            labelCam6PriorityValue.Text = $"{100 - _appController.Config.Cam3v6PriorityPercent}%";
         }
 
         /// <summary>
@@ -761,7 +963,7 @@ namespace LiveCUT
                     // An out-of-range configured value is clamped only for the slider; the
                     // configuration keeps the stored number. The labels below are then built from
                     // the slider, not from the configuration.
-                    tbPriority.Value = Math.Clamp(priorityValue, tbPriority.Minimum, tbPriority.Maximum);
+                    tbPriority.Value = Math.Max(tbPriority.Minimum, Math.Min(tbPriority.Maximum, priorityValue));
                 }
                 lblFirst.Text = $"{tbPriority.Value}%";
                 lblSecond.Text = $"{100 - tbPriority.Value}%";

@@ -1,10 +1,16 @@
 using GuerrillaNtp;
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
-using System.Text.Json;
 using System.Windows.Forms;
+using LiveCUT.Licensing;
+using LiveCUT.Utils;
+using Serilog;
+using Standard.Licensing;
+using Standard.Licensing.Validation;
 
 namespace LiveCUT
 {
@@ -111,8 +117,15 @@ namespace LiveCUT
             this.trackBarCam3v6Priority = new System.Windows.Forms.TrackBar();
             this.labelCam6PriorityValue = new System.Windows.Forms.Label();
             this.labelCam6PriorityName = new System.Windows.Forms.Label();
+            this.menuStrip = new System.Windows.Forms.MenuStrip();
+            this.toolStripMenuItemFile = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemSave = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemReload = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemTestVU = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemExit = new System.Windows.Forms.ToolStripMenuItem();
 
             this.statusStrip.SuspendLayout();
+            this.menuStrip.SuspendLayout();
             this.groupBoxInputAssignments.SuspendLayout();
             this.groupBoxTimers.SuspendLayout();
             this.groupBoxOperatingMode.SuspendLayout();
@@ -137,6 +150,50 @@ namespace LiveCUT
             this.SuspendLayout();
 
             // 
+            // menuStrip
+            // 
+            this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItemFile});
+            this.menuStrip.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip.Name = "menuStrip";
+            this.menuStrip.Size = new System.Drawing.Size(1176, 24);
+            this.menuStrip.TabIndex = 14;
+            this.menuStrip.Text = "menuStrip";
+            // 
+            // toolStripMenuItemFile
+            // 
+            this.toolStripMenuItemFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItemSave,
+            this.toolStripMenuItemReload,
+            this.toolStripMenuItemTestVU,
+            this.toolStripMenuItemExit});
+            this.toolStripMenuItemFile.Name = "toolStripMenuItemFile";
+            this.toolStripMenuItemFile.Text = "Файл";
+            // 
+            // toolStripMenuItemSave
+            // 
+            this.toolStripMenuItemSave.Name = "toolStripMenuItemSave";
+            this.toolStripMenuItemSave.Text = "Сохранить настройки";
+            this.toolStripMenuItemSave.Click += new System.EventHandler(this.OnSaveMenuItemClick);
+            // 
+            // toolStripMenuItemReload
+            // 
+            this.toolStripMenuItemReload.Name = "toolStripMenuItemReload";
+            this.toolStripMenuItemReload.Text = "Перезагрузить настройки";
+            this.toolStripMenuItemReload.Click += new System.EventHandler(this.OnReloadMenuItemClick);
+            // 
+            // toolStripMenuItemTestVU
+            // 
+            this.toolStripMenuItemTestVU.Name = "toolStripMenuItemTestVU";
+            this.toolStripMenuItemTestVU.Text = "Тест VU-метров";
+            this.toolStripMenuItemTestVU.Click += new System.EventHandler(this.buttonTestVU_Click);
+            // 
+            // toolStripMenuItemExit
+            // 
+            this.toolStripMenuItemExit.Name = "toolStripMenuItemExit";
+            this.toolStripMenuItemExit.Text = "Выход";
+            this.toolStripMenuItemExit.Click += new System.EventHandler(this.OnExitMenuItemClick);
+            // 
             // statusStrip
             // 
             this.statusStrip.BackColor = System.Drawing.Color.FromArgb(245, 247, 248);
@@ -145,7 +202,7 @@ namespace LiveCUT
             this.toolStripStatusLabelConnection,
             this.toolStripStatusLabelVmixVersion,
             this.toolStripStatusLabelCpuUsage});
-            this.statusStrip.Location = new System.Drawing.Point(0, 860);
+            this.statusStrip.Location = new System.Drawing.Point(0, 884);
             this.statusStrip.Name = "statusStrip";
             this.statusStrip.Size = new System.Drawing.Size(1176, 22);
             this.statusStrip.SizingGrip = false;
@@ -190,7 +247,7 @@ namespace LiveCUT
             this.groupBoxInputAssignments.Controls.Add(this.labelCam6);
             this.groupBoxInputAssignments.Controls.Add(this.comboBoxCam6);
             this.groupBoxInputAssignments.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.groupBoxInputAssignments.Location = new System.Drawing.Point(18, 17);
+            this.groupBoxInputAssignments.Location = new System.Drawing.Point(18, 41);
             this.groupBoxInputAssignments.Margin = new System.Windows.Forms.Padding(4, 2, 4, 2);
             this.groupBoxInputAssignments.Name = "groupBoxInputAssignments";
             this.groupBoxInputAssignments.Padding = new System.Windows.Forms.Padding(4, 2, 4, 2);
@@ -210,6 +267,7 @@ namespace LiveCUT
             this.comboBoxMic2.Name = "comboBoxMic2";
             this.comboBoxMic2.Size = new System.Drawing.Size(195, 23);
             this.comboBoxMic2.TabIndex = 9;
+            this.comboBoxMic2.SelectedIndexChanged += new System.EventHandler(this.ComboBox_SelectedIndexChanged);
             // 
             // labelMic2
             // 
@@ -233,6 +291,7 @@ namespace LiveCUT
             this.comboBoxMic1.Name = "comboBoxMic1";
             this.comboBoxMic1.Size = new System.Drawing.Size(195, 23);
             this.comboBoxMic1.TabIndex = 7;
+            this.comboBoxMic1.SelectedIndexChanged += new System.EventHandler(this.ComboBox_SelectedIndexChanged);
             // 
             // labelMic1
             // 
@@ -256,6 +315,7 @@ namespace LiveCUT
             this.comboBoxCam3.Name = "comboBoxCam3";
             this.comboBoxCam3.Size = new System.Drawing.Size(195, 23);
             this.comboBoxCam3.TabIndex = 5;
+            this.comboBoxCam3.SelectedIndexChanged += new System.EventHandler(this.ComboBox_SelectedIndexChanged);
             // 
             // labelCam3
             // 
@@ -279,6 +339,7 @@ namespace LiveCUT
             this.comboBoxCam2.Name = "comboBoxCam2";
             this.comboBoxCam2.Size = new System.Drawing.Size(195, 23);
             this.comboBoxCam2.TabIndex = 3;
+            this.comboBoxCam2.SelectedIndexChanged += new System.EventHandler(this.ComboBox_SelectedIndexChanged);
             // 
             // labelCam2
             // 
@@ -302,6 +363,7 @@ namespace LiveCUT
             this.comboBoxCam1.Name = "comboBoxCam1";
             this.comboBoxCam1.Size = new System.Drawing.Size(195, 23);
             this.comboBoxCam1.TabIndex = 1;
+            this.comboBoxCam1.SelectedIndexChanged += new System.EventHandler(this.ComboBox_SelectedIndexChanged);
             // 
             // labelCam1
             // 
@@ -336,6 +398,7 @@ namespace LiveCUT
             this.comboBoxCam4.Name = "comboBoxCam4";
             this.comboBoxCam4.Size = new System.Drawing.Size(195, 23);
             this.comboBoxCam4.TabIndex = 11;
+            this.comboBoxCam4.SelectedIndexChanged += new System.EventHandler(this.ComboBox_SelectedIndexChanged);
             // 
             // labelCam5
             // 
@@ -359,6 +422,7 @@ namespace LiveCUT
             this.comboBoxCam5.Name = "comboBoxCam5";
             this.comboBoxCam5.Size = new System.Drawing.Size(195, 23);
             this.comboBoxCam5.TabIndex = 13;
+            this.comboBoxCam5.SelectedIndexChanged += new System.EventHandler(this.ComboBox_SelectedIndexChanged);
             // 
             // labelCam6
             // 
@@ -382,6 +446,7 @@ namespace LiveCUT
             this.comboBoxCam6.Name = "comboBoxCam6";
             this.comboBoxCam6.Size = new System.Drawing.Size(195, 23);
             this.comboBoxCam6.TabIndex = 15;
+            this.comboBoxCam6.SelectedIndexChanged += new System.EventHandler(this.ComboBox_SelectedIndexChanged);
             // 
             // groupBoxTimers
             // 
@@ -390,7 +455,7 @@ namespace LiveCUT
             this.groupBoxTimers.Controls.Add(this.textBoxCloseupMaxTimeDisplay);
             this.groupBoxTimers.Controls.Add(this.labelCloseupMaxTimeDisplay);
             this.groupBoxTimers.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.groupBoxTimers.Location = new System.Drawing.Point(397, 17);
+            this.groupBoxTimers.Location = new System.Drawing.Point(397, 41);
             this.groupBoxTimers.Margin = new System.Windows.Forms.Padding(4, 2, 4, 2);
             this.groupBoxTimers.Name = "groupBoxTimers";
             this.groupBoxTimers.Padding = new System.Windows.Forms.Padding(4, 2, 4, 2);
@@ -452,7 +517,7 @@ namespace LiveCUT
             this.groupBoxOperatingMode.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.groupBoxOperatingMode.Controls.Add(this.buttonToggleAutoDirector);
             this.groupBoxOperatingMode.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.groupBoxOperatingMode.Location = new System.Drawing.Point(782, 17);
+            this.groupBoxOperatingMode.Location = new System.Drawing.Point(782, 41);
             this.groupBoxOperatingMode.Margin = new System.Windows.Forms.Padding(4, 2, 4, 2);
             this.groupBoxOperatingMode.Name = "groupBoxOperatingMode";
             this.groupBoxOperatingMode.Padding = new System.Windows.Forms.Padding(4, 2, 4, 2);
@@ -474,6 +539,7 @@ namespace LiveCUT
             this.buttonToggleAutoDirector.TabIndex = 0;
             this.buttonToggleAutoDirector.Text = "АВТО";
             this.buttonToggleAutoDirector.UseVisualStyleBackColor = false;
+            this.buttonToggleAutoDirector.Click += new System.EventHandler(this.ButtonToggleAutoDirector_Click);
             // 
             // groupBoxMicVisualization
             // 
@@ -492,7 +558,7 @@ namespace LiveCUT
             this.groupBoxMicVisualization.Controls.Add(this.labelMic2Viz);
             this.groupBoxMicVisualization.Controls.Add(this.labelMic1Viz);
             this.groupBoxMicVisualization.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.groupBoxMicVisualization.Location = new System.Drawing.Point(782, 127);
+            this.groupBoxMicVisualization.Location = new System.Drawing.Point(782, 151);
             this.groupBoxMicVisualization.Margin = new System.Windows.Forms.Padding(4, 2, 4, 2);
             this.groupBoxMicVisualization.Name = "groupBoxMicVisualization";
             this.groupBoxMicVisualization.Padding = new System.Windows.Forms.Padding(4, 2, 4, 2);
@@ -566,6 +632,7 @@ namespace LiveCUT
             this.trackBarMic2Threshold.TickFrequency = 6;
             this.trackBarMic2Threshold.TickStyle = System.Windows.Forms.TickStyle.TopLeft;
             this.trackBarMic2Threshold.Value = -35;
+            this.trackBarMic2Threshold.Scroll += new System.EventHandler(this.TrackBarParameter_Scroll);
             // 
             // trackBarMic1Threshold
             // 
@@ -582,6 +649,7 @@ namespace LiveCUT
             this.trackBarMic1Threshold.TickFrequency = 6;
             this.trackBarMic1Threshold.TickStyle = System.Windows.Forms.TickStyle.TopLeft;
             this.trackBarMic1Threshold.Value = -35;
+            this.trackBarMic1Threshold.Scroll += new System.EventHandler(this.TrackBarParameter_Scroll);
             // 
             // labelMic2Level
             // 
@@ -664,13 +732,14 @@ namespace LiveCUT
             this.btnAutoThreshold.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnAutoThreshold.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.btnAutoThreshold.ForeColor = System.Drawing.Color.White;
-            this.btnAutoThreshold.Location = new System.Drawing.Point(795, 739);
+            this.btnAutoThreshold.Location = new System.Drawing.Point(795, 763);
             this.btnAutoThreshold.Margin = new System.Windows.Forms.Padding(4, 2, 4, 2);
             this.btnAutoThreshold.Name = "btnAutoThreshold";
             this.btnAutoThreshold.Size = new System.Drawing.Size(356, 40);
             this.btnAutoThreshold.TabIndex = 10;
             this.btnAutoThreshold.Text = "Автонастройка порогов";
             this.btnAutoThreshold.UseVisualStyleBackColor = false;
+            this.btnAutoThreshold.Click += new System.EventHandler(this.btnAutoThreshold_Click);
             // 
             // groupBoxParameters
             // 
@@ -704,7 +773,7 @@ namespace LiveCUT
             this.groupBoxParameters.Controls.Add(this.labelWideMinTime);
             this.groupBoxParameters.Controls.Add(this.labelCameraSwitchParams);
             this.groupBoxParameters.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.groupBoxParameters.Location = new System.Drawing.Point(18, 310);
+            this.groupBoxParameters.Location = new System.Drawing.Point(18, 334);
             this.groupBoxParameters.Margin = new System.Windows.Forms.Padding(4, 2, 4, 2);
             this.groupBoxParameters.Name = "groupBoxParameters";
             this.groupBoxParameters.Padding = new System.Windows.Forms.Padding(4, 2, 4, 2);
@@ -768,6 +837,7 @@ namespace LiveCUT
             this.trackBarReleaseTime.TabIndex = 21;
             this.trackBarReleaseTime.TickFrequency = 500;
             this.trackBarReleaseTime.Value = 2000;
+            this.trackBarReleaseTime.Scroll += new System.EventHandler(this.TrackBarParameter_Scroll);
             // 
             // trackBarPreReleaseTime
             // 
@@ -780,6 +850,7 @@ namespace LiveCUT
             this.trackBarPreReleaseTime.TabIndex = 20;
             this.trackBarPreReleaseTime.TickFrequency = 100;
             this.trackBarPreReleaseTime.Value = 300;
+            this.trackBarPreReleaseTime.Scroll += new System.EventHandler(this.TrackBarParameter_Scroll);
             // 
             // trackBarAttackTime
             // 
@@ -792,6 +863,7 @@ namespace LiveCUT
             this.trackBarAttackTime.TabIndex = 19;
             this.trackBarAttackTime.TickFrequency = 500;
             this.trackBarAttackTime.Value = 300;
+            this.trackBarAttackTime.Scroll += new System.EventHandler(this.TrackBarParameter_Scroll);
             // 
             // trackBarPreAttackTime
             // 
@@ -804,6 +876,7 @@ namespace LiveCUT
             this.trackBarPreAttackTime.TabIndex = 18;
             this.trackBarPreAttackTime.TickFrequency = 100;
             this.trackBarPreAttackTime.Value = 200;
+            this.trackBarPreAttackTime.Scroll += new System.EventHandler(this.TrackBarParameter_Scroll);
             // 
             // labelReleaseTime
             // 
@@ -915,6 +988,7 @@ namespace LiveCUT
             this.trackBarWideMaxTime.TabIndex = 8;
             this.trackBarWideMaxTime.TickFrequency = 10;
             this.trackBarWideMaxTime.Value = 60;
+            this.trackBarWideMaxTime.Scroll += new System.EventHandler(this.TrackBarParameter_Scroll);
             // 
             // trackBarCloseupMaxTime
             // 
@@ -927,6 +1001,7 @@ namespace LiveCUT
             this.trackBarCloseupMaxTime.TabIndex = 7;
             this.trackBarCloseupMaxTime.TickFrequency = 10;
             this.trackBarCloseupMaxTime.Value = 20;
+            this.trackBarCloseupMaxTime.Scroll += new System.EventHandler(this.TrackBarParameter_Scroll);
             // 
             // trackBarCloseupMinTime
             // 
@@ -937,6 +1012,7 @@ namespace LiveCUT
             this.trackBarCloseupMinTime.Size = new System.Drawing.Size(443, 45);
             this.trackBarCloseupMinTime.TabIndex = 6;
             this.trackBarCloseupMinTime.Value = 1;
+            this.trackBarCloseupMinTime.Scroll += new System.EventHandler(this.TrackBarParameter_Scroll);
             // 
             // trackBarWideMinTime
             // 
@@ -947,6 +1023,7 @@ namespace LiveCUT
             this.trackBarWideMinTime.Size = new System.Drawing.Size(443, 45);
             this.trackBarWideMinTime.TabIndex = 5;
             this.trackBarWideMinTime.Value = 3;
+            this.trackBarWideMinTime.Scroll += new System.EventHandler(this.TrackBarParameter_Scroll);
             // 
             // labelWideMaxTime
             // 
@@ -1014,7 +1091,7 @@ namespace LiveCUT
             this.groupBoxActiveCamera.Controls.Add(this.buttonCam2);
             this.groupBoxActiveCamera.Controls.Add(this.buttonCam1);
             this.groupBoxActiveCamera.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.groupBoxActiveCamera.Location = new System.Drawing.Point(18, 715);
+            this.groupBoxActiveCamera.Location = new System.Drawing.Point(18, 739);
             this.groupBoxActiveCamera.Margin = new System.Windows.Forms.Padding(4, 2, 4, 2);
             this.groupBoxActiveCamera.Name = "groupBoxActiveCamera";
             this.groupBoxActiveCamera.Padding = new System.Windows.Forms.Padding(4, 2, 4, 2);
@@ -1084,6 +1161,7 @@ namespace LiveCUT
             this.buttonCam3.TabIndex = 2;
             this.buttonCam3.Text = "Cam3 (Общий)";
             this.buttonCam3.UseVisualStyleBackColor = false;
+            this.buttonCam3.Click += new System.EventHandler(this.ButtonCam_Click);
             // 
             // buttonCam2
             // 
@@ -1098,6 +1176,7 @@ namespace LiveCUT
             this.buttonCam2.TabIndex = 1;
             this.buttonCam2.Text = "Cam2 (Гость)";
             this.buttonCam2.UseVisualStyleBackColor = false;
+            this.buttonCam2.Click += new System.EventHandler(this.ButtonCam_Click);
             // 
             // buttonCam1
             // 
@@ -1114,13 +1193,14 @@ namespace LiveCUT
             this.buttonCam1.TabIndex = 0;
             this.buttonCam1.Text = "Cam1 (Ведущий)";
             this.buttonCam1.UseVisualStyleBackColor = false;
+            this.buttonCam1.Click += new System.EventHandler(this.ButtonCam_Click);
             // 
             // buttonSaveSettings
             // 
             this.buttonSaveSettings.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.buttonSaveSettings.BackColor = System.Drawing.Color.FromArgb(230, 243, 255);
             this.buttonSaveSettings.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.buttonSaveSettings.Location = new System.Drawing.Point(795, 815);
+            this.buttonSaveSettings.Location = new System.Drawing.Point(795, 839);
             this.buttonSaveSettings.Margin = new System.Windows.Forms.Padding(4, 2, 4, 2);
             this.buttonSaveSettings.Name = "buttonSaveSettings";
             this.buttonSaveSettings.Size = new System.Drawing.Size(356, 40);
@@ -1135,7 +1215,7 @@ namespace LiveCUT
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.groupBoxActions.Controls.Add(this.btnRefreshInputs);
             this.groupBoxActions.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.groupBoxActions.Location = new System.Drawing.Point(397, 71);
+            this.groupBoxActions.Location = new System.Drawing.Point(397, 95);
             this.groupBoxActions.Name = "groupBoxActions";
             this.groupBoxActions.Size = new System.Drawing.Size(362, 65);
             this.groupBoxActions.TabIndex = 12;
@@ -1172,7 +1252,7 @@ namespace LiveCUT
             this.groupBoxCameraPriorities.Controls.Add(this.labelCam6PriorityValue);
             this.groupBoxCameraPriorities.Controls.Add(this.labelCam6PriorityName);
             this.groupBoxCameraPriorities.Font = new System.Drawing.Font("Segoe UI Semibold", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.groupBoxCameraPriorities.Location = new System.Drawing.Point(397, 128);
+            this.groupBoxCameraPriorities.Location = new System.Drawing.Point(397, 152);
             this.groupBoxCameraPriorities.Name = "groupBoxCameraPriorities";
             this.groupBoxCameraPriorities.Size = new System.Drawing.Size(362, 169);
             this.groupBoxCameraPriorities.TabIndex = 13;
@@ -1345,7 +1425,7 @@ namespace LiveCUT
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
-            this.ClientSize = new System.Drawing.Size(1176, 882);
+            this.ClientSize = new System.Drawing.Size(1176, 906);
             this.Controls.Add(this.groupBoxCameraPriorities);
             this.Controls.Add(this.groupBoxActions);
             this.Controls.Add(this.buttonSaveSettings);
@@ -1357,7 +1437,9 @@ namespace LiveCUT
             this.Controls.Add(this.groupBoxInputAssignments);
             this.Controls.Add(this.statusStrip);
             this.Controls.Add(this.btnAutoThreshold);
+            this.Controls.Add(this.menuStrip);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.MainMenuStrip = this.menuStrip;
             this.Margin = new System.Windows.Forms.Padding(4, 2, 4, 2);
             this.MinimumSize = new System.Drawing.Size(931, 686);
             this.Name = "MainForm";
@@ -1365,6 +1447,8 @@ namespace LiveCUT
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
             this.statusStrip.ResumeLayout(false);
             this.statusStrip.PerformLayout();
+            this.menuStrip.ResumeLayout(false);
+            this.menuStrip.PerformLayout();
             this.groupBoxInputAssignments.ResumeLayout(false);
             this.groupBoxInputAssignments.PerformLayout();
             this.groupBoxTimers.ResumeLayout(false);
@@ -1394,5 +1478,117 @@ namespace LiveCUT
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+    }
+
+    internal static class Program
+    {
+        /// <summary>
+        /// The licence file lies beside the program.
+        /// </summary>
+        internal const string LicenseFileName = "LiveCUT.lic";
+        private const string NtpServer = "pool.ntp.org";
+        /// <summary>
+        /// A local clock further than this from network time counts as tampered.
+        /// </summary>
+        private static readonly TimeSpan MaxClockDifference = TimeSpan.FromDays(1);
+
+        [STAThread]
+        static void Main()
+        {
+            ApplicationConfiguration.Initialize();
+            string logDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LiveCUT", "logs");
+            Log.Logger = new LoggerConfiguration()
+                .MinimumLevel.Debug()
+                .WriteTo.File(Path.Combine(logDirectory, "livecut-.log"), rollingInterval: RollingInterval.Day)
+                .CreateLogger();
+            try
+            {
+                Log.Information("Запуск LiveCUT");
+                string hardwareId = HardwareIdProvider.GetHardwareId(message => Log.Debug(message));
+                LicenseCheckResult result;
+                using (var splash = new SplashForm())
+                {
+                    splash.Show();
+                    splash.Refresh();
+                    result = CheckLicense(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, LicenseFileName), hardwareId);
+                }
+
+                if (result != LicenseCheckResult.Valid)
+                {
+                    string message = $"{DescribeLicenseResult(result)}\n\nID этого компьютера (HWID):\n{hardwareId}\n\n" +
+                                     $"Отправьте его разработчику, чтобы получить файл лицензии {LicenseFileName}, и положите его рядом с программой.";
+                    Log.Error("Запуск отклонен: " + message.Replace("\n\n", " ").Replace("\n", " "));
+                    MessageBox.Show(message, "LiveCUT: лицензия", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+
+                Application.Run(new MainForm());
+            }
+            catch (Exception ex)
+            {
+                Log.Fatal(ex, "Необработанная ошибка");
+                throw;
+            }
+            finally
+            {
+                Log.CloseAndFlush();
+            }
+        }
+
+        /// <summary>
+        /// The licence must carry a valid signature for LicenseConstants.PublicKey and this
+        /// computer's HardwareId; only then is its expiry judged, against network time when a
+        /// network is up, else against the local clock.
+        /// </summary>
+        internal static LicenseCheckResult CheckLicense(string licensePath, string hardwareId)
+        {
+            try
+            {
+                if (!File.Exists(licensePath))
+                {
+                    Log.Warning("Файл лицензии не найден: " + licensePath);
+                    return LicenseCheckResult.Invalid;
+                }
+
+                var license = License.Load(File.ReadAllText(licensePath));
+                var failures = license.Validate().Signature(LicenseConstants.PublicKey).AssertValidLicense().ToList();
+                if (failures.Count > 0)
+                {
+                    Log.Warning("Лицензия отклонена: " + string.Join("; ", failures.Select(f => f.Message)));
+                    return LicenseCheckResult.Invalid;
+                }
+                if (license.AdditionalAttributes.Get("HardwareId") != hardwareId)
+                {
+                    Log.Warning("Лицензия выдана для другого компьютера.");
+                    return LicenseCheckResult.Invalid;
+                }
+
+                DateTime now = DateTime.UtcNow;
+                if (NetworkInterface.GetIsNetworkAvailable())
+                {
+                    DateTime networkNow = new NtpClient(NtpServer).Query().UtcNow.UtcDateTime;
+                    if ((now - networkNow).Duration() > MaxClockDifference)
+                    {
+                        Log.Warning($"Системное время {now:u} расходится со временем сети {networkNow:u}.");
+                        return LicenseCheckResult.TimeTampered;
+                    }
+                    now = networkNow;
+                }
+                return license.Expiration < now ? LicenseCheckResult.Expired : LicenseCheckResult.Valid;
+            }
+            catch (Exception ex)
+            {
+                Log.Error(ex, "Ошибка при проверке лицензии");
+                return LicenseCheckResult.CheckError;
+            }
+        }
+
+        private static string DescribeLicenseResult(LicenseCheckResult result) => result switch
+        {
+            LicenseCheckResult.Invalid => "Лицензия недействительна: файла нет, подпись неверна или лицензия выдана для другого компьютера.",
+            LicenseCheckResult.Expired => "Срок действия лицензии истек.",
+            LicenseCheckResult.TimeTampered => "Системная дата компьютера расходится со временем в сети.",
+            _ => "Ошибка при проверке лицензии.",
+        };
     }
 }

@@ -30,7 +30,7 @@ namespace LiveCUT.AudioAnalyzer
              Log.Information("AudioProcessor инициализирован.", "AudioProc");
         }
 
-        public (MicrophoneStatus, MicrophoneStatus) ProcessLevels(
+        public (MicrophoneStatus Mic1Status, MicrophoneStatus Mic2Status) ProcessLevels(
             double mic1LevelDb, double mic2LevelDb,
             double mic1ThresholdDb, double mic2ThresholdDb,
             AppConfig config,

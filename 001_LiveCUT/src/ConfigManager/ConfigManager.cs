@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using LiveCUT.Models;
 using Serilog;
 
 namespace LiveCUT.ConfigManager;
@@ -64,10 +63,10 @@ public class ConfigManager
 
                 // Only whole lines starting with ';' or '#' count as comments. Text after a value
                 // on the same line stays part of the value.
-                if (string.IsNullOrWhiteSpace(trimmedLine) || trimmedLine.StartsWith(';') || trimmedLine.StartsWith('#'))
+                if (string.IsNullOrWhiteSpace(trimmedLine) || trimmedLine.StartsWith(";") || trimmedLine.StartsWith("#"))
                     continue;
 
-                if (trimmedLine.StartsWith('[') && trimmedLine.EndsWith(']'))
+                if (trimmedLine.StartsWith("[") && trimmedLine.EndsWith("]"))
                 {
                     // Spaces inside the brackets are trimmed, so "[ General ]" reads as General.
                     currentSection = trimmedLine[1..^1].Trim();

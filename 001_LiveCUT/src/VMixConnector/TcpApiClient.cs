@@ -1,4 +1,3 @@
-using LiveCUT.Core;
 using Serilog;
 using System;
 using System.Net.Sockets;
