@@ -41,7 +41,10 @@ namespace LiveCUT
 
             try
             {
-                _cpuCounter = new PerformanceCounter("Process", "% Processor Time", Process.GetCurrentProcess().ProcessName);
+                // Mono names a process's counter instance by its ID, Windows by its name.
+                var process = Process.GetCurrentProcess();
+                string instanceName = Type.GetType("Mono.Runtime") != null ? process.Id.ToString() : process.ProcessName;
+                _cpuCounter = new PerformanceCounter("Process", "% Processor Time", instanceName);
             }
             catch (Exception ex)
             {
