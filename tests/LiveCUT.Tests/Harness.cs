@@ -37,7 +37,6 @@ namespace LiveCUT.Tests
         /// <param name="configure">Changes to the program's default config, written to config.ini; null leaves the file as it is.</param>
         public Harness(Action<AppConfig> configure, bool startMixer = true)
         {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "state.xml"), StatePath, true);
             if (configure != null) WriteConfig(configure);
             if (startMixer)
@@ -72,6 +71,7 @@ namespace LiveCUT.Tests
 
         public MainForm Open()
         {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Form = new MainForm();
             Form.Show();
             return Form;
@@ -100,7 +100,7 @@ namespace LiveCUT.Tests
             while (DateTime.Now < until) Pump();
         }
 
-        public static void Pump()
+        public void Pump()
         {
             Application.DoEvents();
             Thread.Sleep(10);
