@@ -46,6 +46,12 @@ namespace LiveCUT.Tests
         }
 
         [Fact]
+        public void HwidToolPrintsTheIdTheLicenceIsBoundTo()
+        {
+            Assert.Equal(HardwareIdProvider.GetHardwareId(), HwidTool.Utils.HardwareIdProvider.GetHardwareId());
+        }
+
+        [Fact]
         public void FilesThatAreNoValidLicenceAreRefused()
         {
             string hardwareId = HardwareIdProvider.GetHardwareId();
