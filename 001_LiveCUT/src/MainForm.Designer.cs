@@ -535,29 +535,26 @@ namespace LiveCUT
         /// </summary>
         private class DarkMenuRenderer : ToolStripProfessionalRenderer
         {
-            public DarkMenuRenderer() : base(new DarkMenuColors()) { }
+            protected override void OnRenderToolStripBackground(ToolStripRenderEventArgs e)
+            {
+                using var brush = new SolidBrush(Color.FromArgb(45, 45, 48));
+                e.Graphics.FillRectangle(brush, e.AffectedBounds);
+            }
+
+            protected override void OnRenderImageMargin(ToolStripRenderEventArgs e)
+            {
+            }
+
+            protected override void OnRenderMenuItemBackground(ToolStripItemRenderEventArgs e)
+            {
+                using var brush = new SolidBrush(e.Item.Selected || e.Item.Pressed ? Color.FromArgb(60, 60, 63) : Color.FromArgb(45, 45, 48));
+                e.Graphics.FillRectangle(brush, new Rectangle(Point.Empty, e.Item.Size));
+            }
 
             protected override void OnRenderItemText(ToolStripItemTextRenderEventArgs e)
             {
                 e.TextColor = Color.FromArgb(241, 241, 241);
                 base.OnRenderItemText(e);
-            }
-
-            private class DarkMenuColors : ProfessionalColorTable
-            {
-                public override Color MenuStripGradientBegin => Color.FromArgb(45, 45, 48);
-                public override Color MenuStripGradientEnd => Color.FromArgb(45, 45, 48);
-                public override Color ToolStripDropDownBackground => Color.FromArgb(45, 45, 48);
-                public override Color ImageMarginGradientBegin => Color.FromArgb(45, 45, 48);
-                public override Color ImageMarginGradientMiddle => Color.FromArgb(45, 45, 48);
-                public override Color ImageMarginGradientEnd => Color.FromArgb(45, 45, 48);
-                public override Color MenuItemSelected => Color.FromArgb(60, 60, 63);
-                public override Color MenuItemSelectedGradientBegin => Color.FromArgb(60, 60, 63);
-                public override Color MenuItemSelectedGradientEnd => Color.FromArgb(60, 60, 63);
-                public override Color MenuItemPressedGradientBegin => Color.FromArgb(60, 60, 63);
-                public override Color MenuItemPressedGradientEnd => Color.FromArgb(60, 60, 63);
-                public override Color MenuItemBorder => Color.FromArgb(85, 85, 88);
-                public override Color MenuBorder => Color.FromArgb(85, 85, 88);
             }
         }
 
