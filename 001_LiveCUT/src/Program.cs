@@ -1504,12 +1504,13 @@ namespace LiveCUT
             try
             {
                 Log.Information("Запуск LiveCUT");
-                string hardwareId = HardwareIdProvider.GetHardwareId(message => Log.Debug(message));
+                string hardwareId;
                 LicenseCheckResult result;
                 using (var splash = new SplashForm())
                 {
                     splash.Show();
-                    splash.Refresh();
+                    Application.DoEvents();
+                    hardwareId = HardwareIdProvider.GetHardwareId(message => Log.Debug(message));
                     result = CheckLicense(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, LicenseFileName), hardwareId);
                 }
 
