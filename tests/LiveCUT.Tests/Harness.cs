@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -18,10 +19,14 @@ namespace LiveCUT.Tests
     /// </summary>
     public sealed class Harness : IDisposable
     {
-        public const int HttpPort = 18088;
+        private static int _nextHttpPort = 18088;
         public static readonly string DataFolder = Path.Combine(Path.GetTempPath(), "livecut-tests-" + System.Diagnostics.Process.GetCurrentProcess().Id);
         public static readonly string ConfigPath = Path.Combine(DataFolder, "LiveCUT", "config.ini");
 
+        /// <summary>
+        /// A new port for each harness, so no connection kept alive from an earlier test reaches it.
+        /// </summary>
+        public readonly int HttpPort = _nextHttpPort++;
         public readonly string StatePath = Path.Combine(DataFolder, "state.xml");
         public readonly MixerStandIn.MixerStandIn Mixer;
         public MainForm Form { get; private set; }
@@ -39,6 +44,8 @@ namespace LiveCUT.Tests
         {
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "state.xml"), StatePath, true);
             if (configure != null) WriteConfig(configure);
+            if (File.Exists(ConfigPath))
+                File.WriteAllText(ConfigPath, Regex.Replace(File.ReadAllText(ConfigPath), @"VMixPort=\d+", "VMixPort=" + HttpPort));
             if (startMixer)
             {
                 Mixer = new MixerStandIn.MixerStandIn(StatePath, HttpPort);
@@ -54,7 +61,6 @@ namespace LiveCUT.Tests
             File.Delete(ConfigPath);
             var manager = new ConfigManager.ConfigManager();
             manager.LoadConfig();
-            manager.CurrentConfig.VMixPort = HttpPort;
             configure(manager.CurrentConfig);
             manager.SaveConfig();
         }
