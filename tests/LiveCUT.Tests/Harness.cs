@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
@@ -37,6 +39,32 @@ namespace LiveCUT.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", DataFolder);
             Environment.SetEnvironmentVariable("APPDATA", DataFolder);
             Directory.CreateDirectory(Path.GetDirectoryName(ConfigPath));
+            var uiThread = new Thread(() =>
+            {
+                foreach (var work in UiWork.GetConsumingEnumerable()) work();
+            }) { IsBackground = true };
+            uiThread.SetApartmentState(ApartmentState.STA);
+            uiThread.Start();
+        }
+
+        /// <summary>
+        /// Mono's WindowsFormsSynchronizationContext posts to the first thread that used Windows
+        /// Forms, so every window of the tests lives on this one thread, as in the program.
+        /// </summary>
+        private static readonly BlockingCollection<Action> UiWork = new BlockingCollection<Action>();
+
+        public static void OnUiThread(Action test)
+        {
+            ExceptionDispatchInfo failure = null;
+            using var done = new ManualResetEventSlim();
+            UiWork.Add(() =>
+            {
+                try { test(); }
+                catch (Exception ex) { failure = ExceptionDispatchInfo.Capture(ex); }
+                finally { done.Set(); }
+            });
+            done.Wait();
+            failure?.Throw();
         }
 
         /// <param name="configure">Changes to the program's default config, written to config.ini; null leaves the file as it is.</param>
@@ -77,7 +105,6 @@ namespace LiveCUT.Tests
 
         public MainForm Open()
         {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Form = new MainForm();
             Form.Show();
             return Form;

@@ -12,7 +12,7 @@ namespace LiveCUT.Tests
     public class MainWindowTests
     {
         [Fact]
-        public void StatusBarShowsConnectionMixerVersionAndCpu()
+        public void StatusBarShowsConnectionMixerVersionAndCpu() => Harness.OnUiThread(() =>
         {
             using var h = new Harness(Harness.AssignInputs);
             h.Open();
@@ -23,10 +23,10 @@ namespace LiveCUT.Tests
 
             Assert.Equal("Версия vMix: 27.0.0.49", h.Get<ToolStripStatusLabel>("toolStripStatusLabelVmixVersion").Text);
             Assert.Matches(@"^CPU: \d+[.,]\d%$", cpu.Text);
-        }
+        });
 
         [Fact]
-        public void WithoutMixerTheStatusBarSaysSoAndInputBoxesStayEmpty()
+        public void WithoutMixerTheStatusBarSaysSoAndInputBoxesStayEmpty() => Harness.OnUiThread(() =>
         {
             using var h = new Harness(Harness.AssignInputs, startMixer: false);
             h.Open();
@@ -36,10 +36,10 @@ namespace LiveCUT.Tests
 
             Assert.Empty(h.Get<ComboBox>("comboBoxCam1").Items);
             Assert.Equal("-- dB", h.Get<Label>("labelMic1Level").Text);
-        }
+        });
 
         [Fact]
-        public void InputBoxesListMixerInputsAndMic1MeterFollowsTheChosenInput()
+        public void InputBoxesListMixerInputsAndMic1MeterFollowsTheChosenInput() => Harness.OnUiThread(() =>
         {
             using var h = new Harness(config => { });
             h.OpenConnected();
@@ -57,10 +57,10 @@ namespace LiveCUT.Tests
             h.Get<Button>("btnRefreshInputs").PerformClick();
             h.PumpUntil(() => mic1.Items.Count == 10);
             Assert.Equal(7, ((VMixInput)mic1.SelectedItem).Number);
-        }
+        });
 
         [Fact]
-        public void MicStatusGoesThroughItsStatesAtTheSlidersTimes()
+        public void MicStatusGoesThroughItsStatesAtTheSlidersTimes() => Harness.OnUiThread(() =>
         {
             using var h = new Harness(config =>
             {
@@ -82,10 +82,10 @@ namespace LiveCUT.Tests
             h.PumpUntil(() => { Record(); return status.Text == "Неактивен"; });
 
             Assert.Equal(new[] { "Неактивен", "Начинает", "Активен", "Завершает", "Неактивен" }, seen);
-        }
+        });
 
         [Fact]
-        public void AutoThresholdSetsThresholdFromCrosstalkPeaksAndShowsIt()
+        public void AutoThresholdSetsThresholdFromCrosstalkPeaksAndShowsIt() => Harness.OnUiThread(() =>
         {
             using var h = new Harness(Harness.AssignInputs);
             h.SetLevel(7, 0.316);   // Mic1 speaks at -10 dB
@@ -103,10 +103,10 @@ namespace LiveCUT.Tests
             button.PerformClick();
             Assert.Equal("Автонастройка порогов", button.Text);
             Assert.Equal(-20.0, h.Controller.Config.Microphones[1].ThresholdDb, 1);
-        }
+        });
 
         [Fact]
-        public void InManualModeCamButtonsCutToTheirInputAndMarkTheActiveOne()
+        public void InManualModeCamButtonsCutToTheirInputAndMarkTheActiveOne() => Harness.OnUiThread(() =>
         {
             using var h = new Harness(config =>
             {
@@ -124,10 +124,10 @@ namespace LiveCUT.Tests
             string caption = Harness.AnswerMessageBox(DialogResult.OK, h.Get<Button>("buttonCam5").PerformClick);
             Assert.Equal("Ошибка переключения", caption);
             Assert.Equal(2, h.Mixer.ActiveInput);
-        }
+        });
 
         [Fact]
-        public void AutoModeCutsToTheSpeakerAndAHandCutOnTheMixerTurnsItOff()
+        public void AutoModeCutsToTheSpeakerAndAHandCutOnTheMixerTurnsItOff() => Harness.OnUiThread(() =>
         {
             using var h = new Harness(config =>
             {
@@ -153,6 +153,6 @@ namespace LiveCUT.Tests
 
             mode.PerformClick();
             Assert.Equal("АВТО", mode.Text);
-        }
+        });
     }
 }

@@ -12,7 +12,7 @@ namespace LiveCUT.Tests
     public class SettingsTests
     {
         [Fact]
-        public void FirstStartWritesAndShowsTheDefaults()
+        public void FirstStartWritesAndShowsTheDefaults() => Harness.OnUiThread(() =>
         {
             using var h = new Harness(null, startMixer: false);
             File.Delete(Harness.ConfigPath);
@@ -24,10 +24,10 @@ namespace LiveCUT.Tests
             Assert.Equal(3, h.Get<TrackBar>("trackBarWideMinTime").Value);
             Assert.Equal(2000, h.Get<TrackBar>("trackBarReleaseTime").Value);
             Assert.Equal(-35, h.Get<TrackBar>("trackBarMic1Threshold").Value);
-        }
+        });
 
         [Fact]
-        public void SavedSlidersAndInputsComeBackOnTheNextStart()
+        public void SavedSlidersAndInputsComeBackOnTheNextStart() => Harness.OnUiThread(() =>
         {
             using (var h = new Harness(config => { }))
             {
@@ -52,10 +52,10 @@ namespace LiveCUT.Tests
             Assert.Equal(45, next.Get<TrackBar>("trackBarCloseupMaxTime").Value);
             Assert.Equal(-22, next.Get<VUMeter>("vuMeterMic2").ThresholdDb);
             Assert.Equal(4, ((VMixInput)next.Get<ComboBox>("comboBoxCam1").SelectedItem).Number);
-        }
+        });
 
         [Fact]
-        public void ReloadShowsTheEditedFileAndAsksFirstWhenChangesAreUnsaved()
+        public void ReloadShowsTheEditedFileAndAsksFirstWhenChangesAreUnsaved() => Harness.OnUiThread(() =>
         {
             using var h = new Harness(config => { }, startMixer: false);
             h.Open();
@@ -71,10 +71,10 @@ namespace LiveCUT.Tests
             Assert.Equal(90, h.Get<TrackBar>("trackBarWideMaxTime").Value);
             Assert.Equal(300, h.Get<TrackBar>("trackBarAttackTime").Value);
             Assert.False(h.Controller.HasUnsavedChanges);
-        }
+        });
 
         [Fact]
-        public void WindowGeometryComesBackAndClosingWithUnsavedChangesAsks()
+        public void WindowGeometryComesBackAndClosingWithUnsavedChangesAsks() => Harness.OnUiThread(() =>
         {
             using (var h = new Harness(config => { }, startMixer: false))
             {
@@ -92,10 +92,10 @@ namespace LiveCUT.Tests
                 Assert.Equal("Несохраненные изменения", Harness.AnswerMessageBox(DialogResult.Cancel, next.Form.Close));
                 Assert.True(next.Form.Visible);
             }
-        }
+        });
 
         [Fact]
-        public void VuTestRunsFromTheMenuAndTheMetersFollowTheMixerAgain()
+        public void VuTestRunsFromTheMenuAndTheMetersFollowTheMixerAgain() => Harness.OnUiThread(() =>
         {
             using var h = new Harness(Harness.AssignInputs);
             h.OpenConnected();
@@ -107,6 +107,6 @@ namespace LiveCUT.Tests
 
             double level = 20 * Math.Log10(0.316);
             h.PumpUntil(() => Math.Abs(meter.ValueDb - level) < 0.01);
-        }
+        });
     }
 }
