@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
-using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -21,14 +20,10 @@ namespace LiveCUT.Tests
     /// </summary>
     public sealed class Harness : IDisposable
     {
-        private static int _nextHttpPort = 18088;
+        public const int HttpPort = 18088;
         public static readonly string DataFolder = Path.Combine(Path.GetTempPath(), "livecut-tests-" + System.Diagnostics.Process.GetCurrentProcess().Id);
         public static readonly string ConfigPath = Path.Combine(DataFolder, "LiveCUT", "config.ini");
 
-        /// <summary>
-        /// A new port for each harness, so no connection kept alive from an earlier test reaches it.
-        /// </summary>
-        public readonly int HttpPort = _nextHttpPort++;
         public readonly string StatePath = Path.Combine(DataFolder, "state.xml");
         public readonly MixerStandIn.MixerStandIn Mixer;
         public MainForm Form { get; private set; }
@@ -72,8 +67,6 @@ namespace LiveCUT.Tests
         {
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "state.xml"), StatePath, true);
             if (configure != null) WriteConfig(configure);
-            if (File.Exists(ConfigPath))
-                File.WriteAllText(ConfigPath, Regex.Replace(File.ReadAllText(ConfigPath), @"VMixPort=\d+", "VMixPort=" + HttpPort));
             if (startMixer)
             {
                 Mixer = new MixerStandIn.MixerStandIn(StatePath, HttpPort);
@@ -89,6 +82,7 @@ namespace LiveCUT.Tests
             File.Delete(ConfigPath);
             var manager = new ConfigManager.ConfigManager();
             manager.LoadConfig();
+            manager.CurrentConfig.VMixPort = HttpPort;
             configure(manager.CurrentConfig);
             manager.SaveConfig();
         }

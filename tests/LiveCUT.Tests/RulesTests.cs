@@ -35,7 +35,7 @@ namespace LiveCUT.Tests
         public async Task DirectorForcesTheWideShotAfterCloseupMaxTimeAndHoldsItWhileTheSameSpeakerTalks()
         {
             using var h = new Harness(null);
-            var config = new AppConfig { VMixPort = h.HttpPort, CloseupMinTime = 0, CloseupMaxTime = 0, WideMaxTime = 60, Cam3v6PriorityPercent = 100 };
+            var config = new AppConfig { VMixPort = Harness.HttpPort, CloseupMinTime = 0, CloseupMaxTime = 0, WideMaxTime = 60, Cam3v6PriorityPercent = 100 };
             config.Cameras.Add(new CameraConfig { Name = "Cam1", InputNumber = 1, Type = CameraType.CloseupLead });
             config.Cameras.Add(new CameraConfig { Name = "Cam3", InputNumber = 3, Type = CameraType.Wide });
             using var client = new VMixClient(config);
@@ -65,7 +65,7 @@ namespace LiveCUT.Tests
                 inputs[6].SetAttributeValue("meterF1", "loud");
                 inputs[6].SetAttributeValue("meterF2", "");
             });
-            using var client = new VMixClient(new AppConfig { VMixPort = h.HttpPort });
+            using var client = new VMixClient(new AppConfig { VMixPort = Harness.HttpPort });
 
             await client.UpdateStateAsync();
 
