@@ -20,6 +20,8 @@ namespace LiveCUT.HwidTool
                 Console.ForegroundColor = ConsoleColor.Red;
                 Console.WriteLine("Ошибка: Эта утилита может быть запущена только на Windows.");
                 Console.ResetColor();
+                Console.WriteLine("\nНажмите любую клавишу для выхода...");
+                Console.ReadKey();
                 return;
             }
 

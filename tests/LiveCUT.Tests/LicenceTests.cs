@@ -48,7 +48,9 @@ namespace LiveCUT.Tests
         [Fact]
         public void HwidToolPrintsTheIdTheLicenceIsBoundTo()
         {
-            Assert.Equal(HardwareIdProvider.GetHardwareId(), HwidTool.Utils.HardwareIdProvider.GetHardwareId());
+            string hardwareId = HwidTool.Utils.HardwareIdProvider.GetHardwareId();
+            Assert.Matches("^[0-9a-f]{64}$", hardwareId);
+            Assert.Equal(HardwareIdProvider.GetHardwareId(), hardwareId);
         }
 
         [Fact]
