@@ -251,7 +251,7 @@ namespace LiveCUT
                 {
                      // Director errors are logged and swallowed so the timer keeps calling this
                      // method. Errors from UpdateStateAsync are not caught in this method.
-                     Log.Error("Ошибка при выполнении логики переключения камеры в CameraDirector.", "AppController", ex);
+                     Log.Error(ex, "Ошибка при выполнении логики переключения камеры в CameraDirector.", "AppController");
                 }
             }
         }

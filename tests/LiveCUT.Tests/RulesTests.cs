@@ -47,6 +47,9 @@ namespace LiveCUT.Tests
             Assert.False(await director.DecideAndSwitchCamera(config, MicrophoneStatus.Active, MicrophoneStatus.Inactive, 3, Tick));
             Assert.True(director.WideMaxTimeCountdown > TimeSpan.FromSeconds(59));
 
+            director.ResetState();
+            Assert.True(await director.DecideAndSwitchCamera(config, MicrophoneStatus.Inactive, MicrophoneStatus.Inactive, 0, Tick));
+
             config.Cameras.RemoveAt(1);
             director.ResetState();
             Assert.False(await director.DecideAndSwitchCamera(config, MicrophoneStatus.Inactive, MicrophoneStatus.Inactive, 0, Tick));

@@ -160,7 +160,8 @@ namespace LiveCUT.CameraDirector
             {
                 // Проверяем, является ли actualLiveInputNumber одной из назначенных камер (Cam1-Cam6)
                 
-                if (actualLiveInputNumber == closeupLeadLiveInput || actualLiveInputNumber == closeupGuestLiveInput ||
+                if ((closeupLeadLiveInput > 0 && actualLiveInputNumber == closeupLeadLiveInput) ||
+                    (closeupGuestLiveInput > 0 && actualLiveInputNumber == closeupGuestLiveInput) ||
                     actualLiveInputNumber == cam3LiveInput || 
                     (superCloseupLeadLiveInput > 0 && actualLiveInputNumber == superCloseupLeadLiveInput) ||
                     (superCloseupGuestLiveInput > 0 && actualLiveInputNumber == superCloseupGuestLiveInput) ||
@@ -461,7 +462,7 @@ namespace LiveCUT.CameraDirector
             }
             catch (Exception ex)
             {
-                Log.Error($"[CameraDirector] Исключение при попытке переключения на Input {targetInputNumber}.", "CameraDirector", ex);
+                Log.Error(ex, $"[CameraDirector] Исключение при попытке переключения на Input {targetInputNumber}.", "CameraDirector");
                 return false;
             }
         }
