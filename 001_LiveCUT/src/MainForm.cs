@@ -285,11 +285,11 @@ namespace LiveCUT
             try
             {
                 if (vuMeterMic1 != null) vuMeterMic1.ValueDb = _appController.Mic1LevelDb;
-                if (labelMic1Level != null) labelMic1Level.Text = $"{_appController.Mic1LevelDb:F1} dB";
+                if (labelMic1Level != null && _appController.VmixStatus == ConnectionStatus.Connected) labelMic1Level.Text = $"{_appController.Mic1LevelDb:F1} dB";
 
                 // Аналогично для микрофона 2
                 if (vuMeterMic2 != null) vuMeterMic2.ValueDb = _appController.Mic2LevelDb;
-                if (labelMic2Level != null) labelMic2Level.Text = $"{_appController.Mic2LevelDb:F1} dB";
+                if (labelMic2Level != null && _appController.VmixStatus == ConnectionStatus.Connected) labelMic2Level.Text = $"{_appController.Mic2LevelDb:F1} dB";
             }
             catch (Exception ex)
             {

@@ -34,6 +34,7 @@ namespace LiveCUT.Tests
 
             h.PumpUntil(() => connection.Text == "Нет подключения к vMix");
 
+            Assert.Equal("Не удалось подключиться к XML API vMix.", h.Controller.VmixLastError);
             Assert.Empty(h.Get<ComboBox>("comboBoxCam1").Items);
             Assert.Equal("-- dB", h.Get<Label>("labelMic1Level").Text);
         });

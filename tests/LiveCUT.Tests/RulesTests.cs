@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using LiveCUT.AudioAnalyzer;
@@ -75,6 +78,34 @@ namespace LiveCUT.Tests
             Assert.Equal(new[] { 3, 4, 5, 6, 7, 8 }, client.GetInputs().Select(i => i.Number));
             Assert.Equal(-100.0, client.GetInputAudioLevel(7));
             Assert.Equal(20 * Math.Log10(0.0056), client.GetInputAudioLevel(8), 6);
+        }
+
+        [Fact]
+        public async Task CommandRepliesAreReadToTheirLineEndAndALostConnectionGivesAnEmptyReply()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var mixer = Task.Run(async () =>
+            {
+                using var connection = await listener.AcceptTcpClientAsync();
+                var reader = new StreamReader(connection.GetStream());
+                var stream = connection.GetStream();
+                await reader.ReadLineAsync();
+                await stream.WriteAsync(Encoding.UTF8.GetBytes("FUNCTION OK"), 0, 11);
+                await Task.Delay(200);
+                await stream.WriteAsync(Encoding.UTF8.GetBytes(" Completed\r\n"), 0, 12);
+                await reader.ReadLineAsync();
+                await stream.WriteAsync(Encoding.UTF8.GetBytes("FUNCTION ER Unknown\r\n"), 0, 21);
+                await reader.ReadLineAsync();
+            });
+            using var client = new TcpApiClient();
+            client.SetVMixAddress("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+
+            Assert.Equal("FUNCTION OK Completed", await client.SendCommandAsync("FUNCTION CUT Input=1"));
+            Assert.Equal("FUNCTION ER Unknown", await client.SendCommandAsync("FUNCTION CUT Input=9"));
+            Assert.Equal("", await client.SendCommandAsync("FUNCTION CUT Input=2"));
+            await mixer;
+            listener.Stop();
         }
 
         [Fact]

@@ -12,13 +12,13 @@ namespace LiveCUT.ConfigManager;
 public class ConfigManager
 {
     /// <summary>
-    /// The path is computed once per process. If the directory cannot be created, the error only
+    /// The path is computed once per manager. If the directory cannot be created, the error only
     /// goes to the console, and the later save fails with a message box.
     /// </summary>
-    private static readonly string _configFilePath = InitializeConfigPath();
+    private readonly string _configFilePath;
     public AppConfig CurrentConfig { get; private set; }
 
-    private static string InitializeConfigPath()
+    private static string InitializeConfigPath(string configFileName)
     {
         string basePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LiveCUT");
         try
@@ -30,11 +30,12 @@ public class ConfigManager
             Console.WriteLine($"[ERROR] Failed to create config directory '{basePath}': {ex.Message}");
         }
 
-        return Path.Combine(basePath, "config.ini");
+        return Path.Combine(basePath, configFileName);
     }
 
     public ConfigManager(string configFileName = "config.ini")
     {
+        _configFilePath = InitializeConfigPath(configFileName);
         this.CurrentConfig = new();
         Log.Information("Путь к файлу конфигурации: " + _configFilePath, "ConfigManager");
     }

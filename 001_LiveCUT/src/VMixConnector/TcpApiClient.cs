@@ -141,7 +141,7 @@ namespace LiveCUT.VMixConnector
                 byte[] data = Encoding.UTF8.GetBytes(command + "\r\n");
                 await _stream!.WriteAsync(data, 0, data.Length).ConfigureAwait(false);
 
-                return await ReadResponseAsync().ConfigureAwait(false);
+                return await ReadResponseAsync().ConfigureAwait(false) ?? string.Empty;
             }
             catch (Exception ex)
             {
@@ -157,15 +157,20 @@ namespace LiveCUT.VMixConnector
                 return null;
             }
 
-            // One read of at most 1024 bytes is returned; bytes it does not deliver stay in the
-            // stream for the next call.
+            // A reply is one line: reads go on until it ends with a line feed, so a long reply or
+            // one sent in several segments is not split between commands.
             byte[] buffer = new byte[1024];
+            var response = new System.IO.MemoryStream();
             try
             {
-                int bytesRead = await _stream.ReadAsync(buffer, 0, buffer.Length).ConfigureAwait(false);
-                if (bytesRead > 0)
+                int bytesRead;
+                while ((bytesRead = await _stream.ReadAsync(buffer, 0, buffer.Length).ConfigureAwait(false)) > 0)
                 {
-                    return Encoding.UTF8.GetString(buffer, 0, bytesRead).Trim();
+                    response.Write(buffer, 0, bytesRead);
+                    if (buffer[bytesRead - 1] == (byte)'\n')
+                    {
+                        return Encoding.UTF8.GetString(response.ToArray()).Trim();
+                    }
                 }
             }
             catch (System.IO.IOException ioEx)

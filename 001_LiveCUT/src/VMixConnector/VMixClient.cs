@@ -110,7 +110,11 @@ namespace LiveCUT.VMixConnector
             {
                 _status = ConnectionStatus.Error;
                 Log.Error($"Ошибка подключения к vMix. XML: {xmlConnected}, TCP: {tcpConnected}. Последняя ошибка: {_lastError}", nameof(VMixClient));
+                // Disconnect leaves the status Disconnected, from which the next poll retries; the
+                // reason stays as LastError.
+                string? connectError = _lastError;
                 Disconnect();
+                _lastError = connectError;
                 return false;
             }
         }
