@@ -147,13 +147,11 @@ namespace LiveCUT.CameraDirector
             }
             
             // --- Логика, определяющая целесообразность переключения ---
-            bool mic1IsCurrentlyActiveOrRelease = mic1Status == MicrophoneStatus.Active || mic1Status == MicrophoneStatus.Release;
-            bool mic2IsCurrentlyActiveOrRelease = mic2Status == MicrophoneStatus.Active || mic2Status == MicrophoneStatus.Release;
             // 0 when both or neither microphone is speaking. It is compared with
             // _forcedFromSpeakerMicNumber, which is 1 or 2 while a forced wide shot is held.
             int conditionsForSwitchFromMicNum = 0;
-            if (mic1IsCurrentlyActiveOrRelease && !mic2IsCurrentlyActiveOrRelease) conditionsForSwitchFromMicNum = 1;
-            else if (!mic1IsCurrentlyActiveOrRelease && mic2IsCurrentlyActiveOrRelease) conditionsForSwitchFromMicNum = 2;
+            if (mic1IsActiveOrRelease && !mic2IsActiveOrRelease) conditionsForSwitchFromMicNum = 1;
+            else if (!mic1IsActiveOrRelease && mic2IsActiveOrRelease) conditionsForSwitchFromMicNum = 2;
 
             // --- Обработка "Первого запуска" или сброса состояния ---
             if (CurrentCameraInputNumber == 0)
@@ -303,11 +301,11 @@ namespace LiveCUT.CameraDirector
                         // Если Cam6 доступна, используем вероятность для выбора между Cam3 и Cam6
                         if (cam6LiveInput > 0 && cam3LiveInput > 0)
                         {
-                            int priorityDecimal = config.Cam3v6PriorityPercent;
+                            int priorityPercent = config.Cam3v6PriorityPercent;
                             // Next(100) returns 0..99. Example: a priority of 70 keeps Cam3 for
                             // 0..69 (70%) and picks Cam6 for 70..99. A value of 0 always picks
                             // Cam6; 100 or more always picks Cam3.
-                            if (_random.Next(100) >= priorityDecimal)
+                            if (_random.Next(100) >= priorityPercent)
                             {
                                 forcedTargetInput = cam6LiveInput;
                                 Log.Information($"[CameraDirector] Интеллектуальное решение Cam3/Cam6: Выбрана Cam6 (Input {cam6LiveInput}).", "CameraDirector");

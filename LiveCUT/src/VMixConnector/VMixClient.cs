@@ -204,7 +204,7 @@ namespace LiveCUT.VMixConnector
         /// </summary>
         public List<VMixInput> GetInputs() => GetLatestState()?.Inputs?.ToList() ?? new List<VMixInput>();
 
-        public (double main_db, double mic2_db) GetAudioLevels()
+        public (double mic1_db, double mic2_db) GetAudioLevels()
         {
             var state = GetLatestState();
             if (state == null || _config == null)
@@ -218,17 +218,17 @@ namespace LiveCUT.VMixConnector
             int mic1InputNum = _config.Microphones.FirstOrDefault(m => m.Name.StartsWith("Mic1"))?.InputNumber ?? 0;
             int mic2InputNum = _config.Microphones.FirstOrDefault(m => m.Name.StartsWith("Mic2"))?.InputNumber ?? 0;
 
-            var (main_l, main_r) = state.GetAudioLevels(mic1InputNum);
+            var (mic1_l, mic1_r) = state.GetAudioLevels(mic1InputNum);
             var (mic2_l, mic2_r) = state.GetAudioLevels(mic2InputNum);
 
-            double main_max_raw = -100.0;
-            double main_max_linear = Math.Max(main_l, main_r);
+            double mic1_max_raw = -100.0;
+            double mic1_max_linear = Math.Max(mic1_l, mic1_r);
             // Levels are linear amplitudes. Values at or below 1e-10, including 0, keep the -100
             // floor instead of passing to Log10, which gives -infinity at 0. Example: 0.5 gives
             // 20*log10(0.5) ≈ -6.02 dB.
-            if (main_max_linear > 1e-10)
+            if (mic1_max_linear > 1e-10)
             {
-                main_max_raw = 20.0 * Math.Log10(main_max_linear);
+                mic1_max_raw = 20.0 * Math.Log10(mic1_max_linear);
             }
 
             double mic2_max_raw = -100.0;
@@ -239,10 +239,10 @@ namespace LiveCUT.VMixConnector
             }
 
             // Results are capped at 0 dBFS: a linear 2.0 would give +6.02 dB and is reported as 0.
-            main_max_raw = Math.Min(0.0, main_max_raw);
+            mic1_max_raw = Math.Min(0.0, mic1_max_raw);
             mic2_max_raw = Math.Min(0.0, mic2_max_raw);
 
-            return (main_max_raw, mic2_max_raw);
+            return (mic1_max_raw, mic2_max_raw);
         }
 
         public double GetInputAudioLevel(int inputNumber)
