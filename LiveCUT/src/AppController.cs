@@ -552,7 +552,7 @@ namespace LiveCUT
             Log.Information($"Режим автонастройки порогов {(_isAutoSettingThresholds ? "включен" : "выключен")}", "AppController");
         }
 
-        // Новый метод для инкапсуляции финальной логики расчета
+        // Финальная логика расчета
         private void FinalizeAutoThresholdCalculation()
         {
             // Фиксируем последний эпизод, если он был

@@ -12,8 +12,7 @@ namespace LiveCUT
         {
             if (label != null && trackBar != null)
             {
-                string text = trackBar.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + unit;
-                label.Text = text;
+                label.Text = trackBar.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + unit;
             }
             else
             {
@@ -472,7 +471,7 @@ namespace LiveCUT
                 {
                     tb.BackColor = Color.FromArgb(45, 45, 48);
                 }
-                else if (c.GetType().Name == "VUMeter" || (c.GetType().FullName?.Contains("UI.VUMeter") ?? false))
+                else if (c is VUMeter)
                 {
                     c.BackColor = Color.FromArgb(60, 60, 63); 
                     c.ForeColor = Color.FromArgb(241, 241, 241); 

@@ -128,7 +128,7 @@ public class XmlApiClient
                     var numberAttribute = inputElement.Attribute("number")?.Value;
                     var titleAttribute = inputElement.Attribute("title")?.Value; // Читаем title из атрибута
 
-                    // Улучшенная проверка валидности входа
+                    // Проверка валидности входа
                     if (!int.TryParse(numberAttribute, out var number) || number <= 0 || string.IsNullOrEmpty(keyAttribute))
                     {
                         // An input is dropped if its number is not an integer, is 0 or below, or
@@ -199,8 +199,7 @@ public class XmlApiClient
         try
         {
             // Используем единственный экземпляр _httpClient
-            var response = await _httpClient.GetStringAsync(_baseApiUrl);
-            return response;
+            return await _httpClient.GetStringAsync(_baseApiUrl);
         }
         catch (Exception ex)
         {
@@ -251,11 +250,8 @@ public class XmlApiClient
                     input.Number = number;
                     input.Title = title ?? string.Empty;
                     
-                    var type = inputElement.Attribute("type")?.Value;
-                    input.Type = type ?? string.Empty;
-                    
-                    var state_val = inputElement.Attribute("state")?.Value;
-                    input.State = state_val ?? string.Empty;
+                    input.Type = inputElement.Attribute("type")?.Value ?? string.Empty;
+                    input.State = inputElement.Attribute("state")?.Value ?? string.Empty;
                     
                     var mutedStr = inputElement.Attribute("muted")?.Value;
                     var volumeStr = inputElement.Attribute("volume")?.Value;
